@@ -1,0 +1,90 @@
+using System;
+using TMPro;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public class Tkninp : MonoBehaviour, IPointerExitHandler, IEventSystemHandler, IPointerEnterHandler, IPointerClickHandler
+{
+	public Text SpText;
+
+	public Dropdown NcDropdown;
+
+	private TMP_InputField inputFieldtk;
+
+	private void Start()
+	{
+		inputFieldtk = GameObject.Find("TNminp").GetComponent<TMP_InputField>();
+	}
+
+	public void OnPointerClick(PointerEventData eventData)
+	{
+		inputFieldtk.text = "";
+	}
+
+	public void OnPointerEnter(PointerEventData eventData)
+	{
+		SpText.text = "追加する国名・都市名の絞り込み。\r\n";
+		SpText.text += "名前の一部を１文字入力。\r\n";
+	}
+
+	public void OnPointerExit(PointerEventData eventData)
+	{
+		SpText.text = "";
+	}
+
+	public void OnEndEdit()
+	{
+		string[] array = new string[1001];
+		for (int i = 0; i <= 1000; i++)
+		{
+			array[i] = "?";
+		}
+		for (int j = 1; j <= Startmen.nmdtsu; j++)
+		{
+			array[j] = "X " + Startmen.nmdata[1, j] + " (" + Startmen.hjmnen[j] + ")";
+			for (int k = 1; k <= Startmen.bng; k++)
+			{
+				if (Startmen.dbdata[0, k] == Startmen.nmdata[0, j])
+				{
+					array[j] = "O " + Startmen.nmdata[1, j] + " (" + Startmen.hjmnen[j] + ")";
+					break;
+				}
+			}
+		}
+		if (inputFieldtk.text != "")
+		{
+			for (int l = 1; l <= 1000; l++)
+			{
+				if (!array[l].Contains(inputFieldtk.text))
+				{
+					array[l] = "?";
+				}
+			}
+		}
+		Array.Sort(array);
+		NcDropdown.ClearOptions();
+		NcDropdown.options.Add(new Dropdown.OptionData
+		{
+			text = "名前選択"
+		});
+		int num = 0;
+		for (int m = 0; m < 1000; m++)
+		{
+			if (array[m] != "?")
+			{
+				NcDropdown.options.Add(new Dropdown.OptionData
+				{
+					text = array[m]
+				});
+				num++;
+				if (num > Startmen.bng)
+				{
+					break;
+				}
+			}
+		}
+		NcDropdown.RefreshShownValue();
+		NcDropdown.value = 0;
+	}
+}
