@@ -1,0 +1,4 @@
+public class Mawaru
+{
+	public static int dwn = 0;
+}
