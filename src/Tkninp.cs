@@ -69,7 +69,7 @@ public class Tkninp : MonoBehaviour, IPointerExitHandler, IEventSystemHandler, I
 			text = "名前選択"
 		});
 		int num = 0;
-		for (int m = 0; m < 1000; m++)
+		for (int m = 0; m <= 1000; m++)
 		{
 			if (array[m] != "?")
 			{
