@@ -87,7 +87,7 @@ public class JobTests
 		string output = Of(Load, new[] { "enter Arawaru", "enter KsDropdown", "select KsDropdown 3", "show Earth3", "mouse 400 300", "down 0", "mouse 420 330", "up 0", "show Earth3", "show Dkgt1", "show Dkgt3" });
 		string[] globe = Lines(output, "show Earth3");
 		Assert.Contains("angles=(0.00, 180.00, 0.00)", globe[0]);
-		Assert.DoesNotContain("angles=(0.00, 180.00, 0.00)", globe[1]);
+		Assert.Contains("angles=(0.37, 174.25, 0.22)", globe[1]);
 		Assert.EndsWith("alpha=0", Lines(output, "show Dkgt1")[0]);
 		Assert.EndsWith("alpha=1", Lines(output, "show Dkgt3")[0]);
 	}

@@ -33,10 +33,12 @@ public class RuleTests
 	[Fact]
 	public void TimeBarMovesWhereItIsReleasedAndSwapsOnARightClick()
 	{
-		string output = Of(Load, new[] { "enter Jidaiobi", "mouse 300 20", "down 0", "up 0", "show Jidaiobi", "down 1", "show CJidaiobi" });
-		Assert.Contains("show Jidaiobi: active=True " + BarAt(Now - 200), output);
-		Assert.Contains("buttonText: 日本\n", output);
-		Assert.Contains("show CJidaiobi: active=True " + BarAt(Now - 200), output);
+		string output = Of(Load, new[] { "enter Jidaiobi", "mouse 300 20", "down 0", "up 0", "show Jidaiobi", "down 1",
+			"enter CJidaiobi", "down 0", "drag CJidaiobi 400 20", "up 0", "down 1", "show Jidaiobi" });
+		Assert.Equal(new[] { "buttonText: 日本", "buttonText: 中国" }, Lines(output, "buttonText"));
+		Assert.Equal(new[] { "NenText: " + Now, "NenText: " + (Now - 200), "NenText: " + (Now - 400) }, Lines(output, "NenText"));
+		Assert.Equal(new[] { "show Jidaiobi: active=True " + BarAt(Now - 200), "show Jidaiobi: active=True " + BarAt(Now - 400) },
+			Lines(output, "show Jidaiobi").Select(l => l.Substring(0, l.IndexOf(" angles"))));
 	}
 
 	[Fact]
