@@ -211,7 +211,7 @@ internal static class Program
 		return method.GetParameters().Select(p => p.ParameterType).SequenceEqual(types);
 	}
 
-	/// <summary>Does what Unity would do for one command; gives the number of frames to run.</summary>
+	/// <summary>Does what Unity would do for one command; gives the number of frames to run (none after "no NAME").</summary>
 	private static int Run(string verb, string rest)
 	{
 		string[] words = rest.Split(' ');
@@ -235,16 +235,15 @@ internal static class Program
 			case "show":
 				GameObject shown = FindAny(rest);
 				Console.WriteLine(shown == null ? "no " + rest : "show " + Describe(shown));
-				return 1;
+				return shown == null ? 0 : 1;
 		}
 		string name = verb == "type" || verb == "select" || verb == "drag" ? words[0] : rest;
 		GameObject go = GameObject.Find(name);
 		if (go == null)
 		{
 			Console.WriteLine("no " + name);
-			return 1;
+			return 0;
 		}
-		bool hasField = go.GetComponent<InputField>() != null || go.GetComponent<TMP_InputField>() != null;
 		switch (verb)
 		{
 			case "enter":
@@ -255,7 +254,7 @@ internal static class Program
 				break;
 			case "click":
 				Send<IPointerClickHandler>(go, h => h.OnPointerClick(pointer));
-				if (!hasField) { Call(go, m => Takes(m)); }
+				if (go.GetComponent<InputField>() == null && go.GetComponent<TMP_InputField>() == null) { Call(go, m => Takes(m)); }
 				break;
 			case "type":
 				string typed = rest.Substring(name.Length).Trim();
