@@ -192,9 +192,9 @@ internal static class Program
 		{
 			action();
 		}
-		catch (TargetInvocationException e)
+		catch (Exception e)
 		{
-			Console.Error.WriteLine(e.InnerException);
+			Console.Error.WriteLine(e is TargetInvocationException ? e.InnerException : e);
 		}
 	}
 
