@@ -113,15 +113,13 @@ namespace UnityEngine
 
 	public class Texture : Object
 	{
-		public int width { get; protected set; }
-		public int height { get; protected set; }
+		public int width { get; internal set; }
+		public int height { get; internal set; }
 	}
 
 	public class Texture2D : Texture
 	{
 		public Texture2D(int width, int height) { this.width = width; this.height = height; }
-
-		internal void Resize(int width, int height) { this.width = width; this.height = height; }
 	}
 
 	public static class ImageConversion
@@ -132,7 +130,8 @@ namespace UnityEngine
 		public static bool LoadImage(Texture2D tex, byte[] data)
 		{
 			if (data == null || data.Length < 24 || !data.Take(8).SequenceEqual(pngSignature)) { return false; }
-			tex.Resize(BigEndian(data, 16), BigEndian(data, 20));
+			tex.width = BigEndian(data, 16);
+			tex.height = BigEndian(data, 20);
 			return true;
 		}
 
