@@ -56,8 +56,8 @@ internal static class Program
 	private static void BuildScene()
 	{
 		Make("Main Camera", "MainCamera", null, typeof(Camera), typeof(AudioSource), typeof(Gamencl)).transform.position = new Vector3(0, 0, -220);
-		Make("Earth3", null, null, typeof(BoxCollider), typeof(SphereRotator), typeof(Kaitenhm), typeof(EarthTurn), typeof(Objmv))
-			.GetComponent<BoxCollider>().size = new Vector3(196, 196, 196);
+		Make("Earth3", null, null, typeof(SphereCollider), typeof(SphereRotator), typeof(Kaitenhm), typeof(EarthTurn), typeof(Objmv))
+			.GetComponent<SphereCollider>().radius = 98;
 		Make("Earthcp", null, null, typeof(Renderer)).transform.position = new Vector3(2000, 2000, 0);
 		for (int n = 0; n <= 15; n++)
 		{

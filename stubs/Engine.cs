@@ -58,6 +58,8 @@ namespace UnityEngine
 
 	public class Collider : Component
 	{
+		/// <summary>Distance along the ray to the collider, or -1 when the ray misses it or starts inside it.</summary>
+		internal virtual float Hit(Ray ray) { return -1; }
 	}
 
 	public class BoxCollider : Collider
@@ -65,8 +67,7 @@ namespace UnityEngine
 		public Vector3 center { get; set; }
 		public Vector3 size { get; set; } = new Vector3(1f, 1f, 1f);
 
-		/// <summary>Distance along the ray to the box, or -1 when the ray misses it or starts inside it.</summary>
-		internal float Hit(Ray ray)
+		internal override float Hit(Ray ray)
 		{
 			Quaternion back = Quaternion.Inverse(transform.rotation);
 			Vector3 o = back * (ray.origin - transform.position) - center;
@@ -88,22 +89,37 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>A sphere around the object's position plus its rotated center; the scale is left out, as the box leaves it.</summary>
+	public class SphereCollider : Collider
+	{
+		public Vector3 center { get; set; }
+		public float radius { get; set; } = 0.5f;
+
+		internal override float Hit(Ray ray)
+		{
+			Vector3 o = ray.origin - (transform.position + transform.rotation * center), d = ray.direction;
+			float b = o.x * d.x + o.y * d.y + o.z * d.z, c = o.x * o.x + o.y * o.y + o.z * o.z - radius * radius;
+			if (c <= 0 || b > 0 || b * b < c) { return -1; }
+			return -b - (float)Math.Sqrt(b * b - c);
+		}
+	}
+
 	public static class Physics
 	{
-		/// <summary>The nearest active box collider that the ray meets within the distance.</summary>
+		/// <summary>The nearest active collider, box or sphere, that the ray meets within the distance.</summary>
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
 		{
 			hitInfo = new RaycastHit();
 			float best = maxDistance;
 			foreach (GameObject go in GameObject.scene.Where(g => g.activeInHierarchy).ToArray())
 			{
-				foreach (BoxCollider box in go.components.OfType<BoxCollider>())
+				foreach (Collider collider in go.components.OfType<Collider>())
 				{
-					float t = box.Hit(ray);
+					float t = collider.Hit(ray);
 					if (t >= 0 && t <= best)
 					{
 						best = t;
-						hitInfo.collider = box;
+						hitInfo.collider = collider;
 					}
 				}
 			}
