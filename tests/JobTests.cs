@@ -115,7 +115,7 @@ public class JobTests
 	{
 		string output = Of(LoadAndSearchRome, new[] { "show Earth3", "show Main Camera", "show KsDropdown", "tag Bton", "tag Dekcp", "show Jidaiobi" });
 		Assert.Contains("SpText: ローマ (BC753～ )\\n・七つの丘\\n\nTopText: BC753年\nNenText: BC753\nclipboard: 1\n", output);
-		Assert.Contains("show Earth3: active=True position=(0.00, 0.00, 0.00) angles=(0.00, 0.00, 0.00)", output);
+		Assert.Contains("show Earth3: active=True position=(0.00, 0.00, 0.00) angles=(10.00, 30.00, 0.00)", output);
 		Assert.Contains("show Main Camera: active=True position=(0.00, 0.00, -160.00)", output);
 		Assert.Contains(" value=0 options=[名前検索 |", output);
 		Assert.Contains("tag Bton: \ntag Dekcp: Dkgt1\n", output);

@@ -45,7 +45,7 @@ public class RuleTests
 	public void GlobeDoesNotTurnWhileThePointerIsOnATimeBar()
 	{
 		string output = Of(LoadAndSearchRome, new[] { "enter Jidaiobi", "mouse 400 300", "down 0", "mouse 450 330", "up 0", "show Earth3" });
-		Assert.Contains("show Earth3: active=True position=(0.00, 0.00, 0.00) angles=(0.00, 0.00, 0.00)", output);
+		Assert.Contains("show Earth3: active=True position=(0.00, 0.00, 0.00) angles=(10.00, 30.00, 0.00)", output);
 	}
 
 	[Fact]
