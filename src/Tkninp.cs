@@ -78,7 +78,7 @@ public class Tkninp : MonoBehaviour, IPointerExitHandler, IEventSystemHandler, I
 					text = array[m]
 				});
 				num++;
-				if (num > Startmen.bng)
+				if (num > Startmen.nmdtsu)
 				{
 					break;
 				}

@@ -167,6 +167,10 @@ public class JobTests
 		Assert.Equal(5, Lines(output, "SpText: <タイムトラベラー用データの入力>")[0].Split(new[] { "\\n" }, 0).Length - 1);
 		Assert.EndsWith("options=[名前選択 | O ローマ (-753)]", Lines(output, "show NcDropdown")[0]);
 		Assert.EndsWith("text=\"\"", Lines(output, "show TNminp")[0]);
+		// With ローマ's row the only one, the filter still lists every matching name.
+		string few = new Session(positions: PositionHeader + Positions.Split('\n')[1] + "\n").Run(EditRome.Select(c => c.Replace("KsDropdown 4", "KsDropdown 1"))
+			.Concat(new[] { "type TNminp X", "show NcDropdown" }).ToArray());
+		Assert.EndsWith("options=[名前選択 | X New York (1624) | X アレクサンドリア (-290) | X ムガル帝国 (1550) | X 東京 (1875) | X 関ヶ原 (1600)]", Lines(few, "show NcDropdown")[0]);
 	}
 
 	[Fact]
