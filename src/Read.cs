@@ -374,7 +374,7 @@ public class Read : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
         GameObject[] objectsToDelete = GameObject.FindGameObjectsWithTag("Etcp");
         foreach (GameObject obj in objectsToDelete)
         {
-            Destroy(obj);
+            DestroyImmediate(obj);
         }
         for (int i = 0; i <= 1000; i++)
         {

@@ -25,6 +25,12 @@ namespace UnityEngine
 			go.Remove();
 		}
 
+		/// <summary>As Destroy, which here already acts at once.</summary>
+		public static void DestroyImmediate(Object obj)
+		{
+			Destroy(obj);
+		}
+
 		/// <summary>A deep copy of a game object at the original's world place, with no parent.</summary>
 		public static T Instantiate<T>(T original) where T : Object
 		{
