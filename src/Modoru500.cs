@@ -49,14 +49,15 @@ public class Modoru500 : MonoBehaviour
 			}
 		}
 		Vector3 pos = Startmen.targetjob.transform.localPosition;
-		nen = Startmen.scnen;
-		Startmen.mdrnen = nen;
-		// scnen and mdrnen are already updated here, but with no matching entries or a year below
-		// -4000 the display and sound stay unchanged.
-		if (found == 0 || nen < -4000)
+		// With no matching entries or a year below -4000, scnen goes back to the shown year and the
+		// display and sound stay unchanged.
+		if (found == 0 || Startmen.scnen < -4000)
 		{
+			Startmen.scnen = nen;
 			return;
 		}
+		nen = Startmen.scnen;
+		Startmen.mdrnen = nen;
 		// 音源を再生する
 		audioSource.PlayOneShot(piron);
 		if (nen > 0)

@@ -60,13 +60,14 @@ public class Susumu500 : MonoBehaviour
         }
 
         Vector3 temp = Startmen.targetjob.transform.localPosition;
-        nenn = Startmen.scnen;
-        Startmen.mdrnen= nenn;
-        // With no listed entry, return silently; scnen and mdrnen are already updated.
+        // With no listed entry, scnen goes back to the shown year and nothing more is done.
         if (ruisei == 0)
         {
+            Startmen.scnen = nenn;
             return;
         }
+        nenn = Startmen.scnen;
+        Startmen.mdrnen= nenn;
         audioSource.PlayOneShot(piron);
 
         if (nenn>0)
