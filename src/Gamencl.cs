@@ -188,7 +188,7 @@ public class Gamencl : MonoBehaviour
                     }
                     else
                     {
-                        SpText.text = Startmen.nmdata[1, naz] + ")" + "\r\n";
+                        SpText.text = Startmen.nmdata[1, naz] + "\r\n";
                     }
                     // The clicked name is also placed on the system clipboard.
                     UnityEngine.GUIUtility.systemCopyBuffer = Startmen.nmdata[1, naz];
