@@ -77,6 +77,7 @@ public class Canc2 : MonoBehaviour, IPointerEnterHandler, IEventSystemHandler, I
         Startmen.dbdata[8, 0] = "始年";
         Startmen.dbdata[9, 0] = "終年";
 
+        string kekka = "削除しました。";
         try
         {
             // 書込
@@ -96,6 +97,7 @@ public class Canc2 : MonoBehaviour, IPointerEnterHandler, IEventSystemHandler, I
         }
         catch
         {
+            kekka = "位置データ書き込エラー!!";
         }
 
         for (int m = 0; m <= 1000; m++)
@@ -202,7 +204,7 @@ public class Canc2 : MonoBehaviour, IPointerEnterHandler, IEventSystemHandler, I
         // Clearing the selection makes the next ClickTest return early until another marker is
         // clicked.
         Startmen.nbr = 0;
-        StmText.text = "削除しました。";
-        SpText.text = "削除しました。\r\n";
+        StmText.text = kekka;
+        SpText.text = kekka + "\r\n";
     }
 }
