@@ -51,7 +51,7 @@ public class Etsmall : MonoBehaviour,
 			return;
 		}
 		if (dwn == 1) { return; } //地球儀下載せ済
-		Bkscl = targetc.transform.position.z;
+		if (emv != 1) { Bkscl = targetc.transform.position.z; } //戻り中は元の位置を保つ
 		if (Bkscl > -180) { Bkscl = -180; }
 
 		if (Bkscl < -320) { return; } //極小範囲は拡大しない
