@@ -88,7 +88,7 @@ public class Read : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
             {
                 Read.srname[i] = "?";
                 Startmen.bybk[i] = 0;
-                Startmen.napr[Read.ysu] = 0;
+                Startmen.napr[i] = 0;
             }
             for (int i = 1; i <= Startmen.bng; i++)
             {
@@ -228,7 +228,7 @@ public class Read : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
         int xr=0;
         try
         {
-            StreamReader sr = new StreamReader(file);
+            using StreamReader sr = new StreamReader(file);
             string line = sr.ReadToEnd();
             StringSplitOptions op1 = StringSplitOptions.RemoveEmptyEntries;
             string[] nwk = line.Split(new char[] { '\r', '\n' }, op1);
@@ -238,7 +238,7 @@ public class Read : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
             for (int i = 0; i < xr; i++)
             {
                 Startmen.nmdtsu++;
-                string[] vs = nwk[i].Split(cm1, op1);
+                string[] vs = nwk[i].Split(cm1);
                 for (int j = 0; j <= 13; j++)
                 {
                     Startmen.nmdata[j, Startmen.nmdtsu] = vs[j];
@@ -268,9 +268,8 @@ public class Read : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
             {
                 Startmen.hjmnen[i] = long.Parse(knn2);
             }
-            else if (knn.Contains("世紀")) //漢数字は世紀のみ true
+            else if (knn.Contains("世紀") && long.TryParse(knn3, out long chk)) //漢数字は世紀のみ true
             {
-                long chk = long.Parse(knn3);
                 long cys = 50; long cys2 = 50;
                 if (knn.Contains("初")) { cys = 10; cys2 = 90; }
                 if (knn.Contains("末")) { cys = 90; cys2 = 10; }
@@ -297,9 +296,8 @@ public class Read : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
             }
             else
             {
-                if (syn2.Contains("世紀"))
+                if (syn2.Contains("世紀") && long.TryParse(syn4, out long chk))
                 {
-                    long chk = long.Parse(syn4);
                     long cys = 50; long cys2 = 50;
                     if (syn2.Contains("初")) { cys = 10; cys2 = 90; }
                     if (syn2.Contains("末")) { cys = 90; cys2 = 10; }
@@ -342,7 +340,7 @@ public class Read : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
 
         try
         {
-            StreamReader sr = new StreamReader(Startmen.svName);
+            using StreamReader sr = new StreamReader(Startmen.svName);
             string line = sr.ReadToEnd();
             StringSplitOptions op1 = StringSplitOptions.RemoveEmptyEntries;
             string[] nwk = line.Split(new char[] { '\r', '\n' }, op1);
@@ -385,7 +383,7 @@ public class Read : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
         string file2 = Startmen.mainpass + "/Maindata/gazodata.csv";
         try
         {
-            StreamReader sr = new StreamReader(file2);
+            using StreamReader sr = new StreamReader(file2);
             string line = sr.ReadToEnd();
             StringSplitOptions op1 = StringSplitOptions.RemoveEmptyEntries;
             string[] nwk = line.Split(new char[] { '\r', '\n' }, op1);
