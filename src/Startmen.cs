@@ -14,7 +14,7 @@ public class Startmen : MonoBehaviour
 	public static int bng = 0;
 	public static float kakudo = 0f;
 	public static int tmvx = 0;
-	public static long scnen = (long)DateTime.Now.Year;
+	public static long scnen = DateTime.Now.Year;
 	public static long bkupnen = -9999L;
 	public static long mdrnen = 3000L;
 	public static int nbr = 0;
@@ -154,117 +154,104 @@ public class Startmen : MonoBehaviour
 
 	public static void Hyojinm()
 	{
-		TextMeshPro textMeshPro;
-		TextMeshPro textMeshPro2;
 		for (int i = 1; i <= etsu; i++)
 		{
-			int num = int.Parse(konen[etb[i]]);
-			int num2 = int.Parse(bonen[etb[i]]);
-			GameObject gameObject = GameObject.Find("Earthcp" + i);
-			if (num <= scnen && num2 >= scnen)
+			int mapStart = int.Parse(konen[etb[i]]);
+			int mapEnd = int.Parse(bonen[etb[i]]);
+			GameObject map = GameObject.Find("Earthcp" + i);
+			if (mapStart <= scnen && mapEnd >= scnen)
 			{
 				if (napr[i] == 0)
 				{
 					napr[i] = 1;
-					gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
+					map.transform.localPosition = new Vector3(0f, 0f, 0f);
 				}
 			}
 			else if (napr[i] == 1)
 			{
 				napr[i] = 0;
-				gameObject.transform.localPosition = new Vector3(2000f, 2000f, 0f);
+				map.transform.localPosition = new Vector3(2000f, 2000f, 0f);
 			}
 		}
 		if (bng <= 0)
 		{
 			return;
 		}
-		GameObject[] array = GameObject.FindGameObjectsWithTag("Dekcp");
-		foreach (GameObject gameObject2 in array)
+		GameObject[] labels = GameObject.FindGameObjectsWithTag("Dekcp");
+		foreach (GameObject label in labels)
 		{
-			Destroy(gameObject2);
+			Destroy(label);
 		}
 		targetarr.gameObject.SetActive(value: false);
-		Transform transform = GameObject.Find("Earth3").transform;
-		Vector3 localEulerAngles = transform.transform.localEulerAngles;
-		float x = localEulerAngles.x;
-		float y = localEulerAngles.y;
-		float z = localEulerAngles.z;
+		Transform earth = GameObject.Find("Earth3").transform;
+		Vector3 earthAngles = earth.localEulerAngles;
 		targetet.transform.position = new Vector3(0f, 0f, 0f);
 		for (int j = 1; j <= bng; j++)
 		{
 			if (dbdata[0, j] != "9999")
 			{
-				int num3 = 0;
+				int nameRow = 0;
 				for (int l = 1; l <= nmdtsu; l++)
 				{
 					if (dbdata[0, j] == nmdata[0, l])
 					{
-						num3 = l;
+						nameRow = l;
 						break;
 					}
 				}
-				if (num3 == 0)
+				if (nameRow == 0)
 				{
 					dbdata[0, j] = "9999";
 					continue;
 				}
-				int num4 = int.Parse(dbdata[1, j]);
+				int colour = int.Parse(dbdata[1, j]);
 				if (long.Parse(dbdata[8, j]) <= scnen && long.Parse(dbdata[9, j]) >= scnen)
 				{
-					Vector3 localEulerAngles2 = transform.transform.localEulerAngles;
-					localEulerAngles2.x = float.Parse(dbdata[2, j]);
-					localEulerAngles2.y = float.Parse(dbdata[3, j]);
-					localEulerAngles2.z = float.Parse(dbdata[4, j]);
-					transform.transform.localEulerAngles = localEulerAngles2;
-					string name = "Dekigoto" + num4;
-					GameObject gameObject3 = GameObject.Find("MainText" + num4);
-					GameObject gameObject4 = GameObject.Find("SubText" + num4);
-					textMeshPro = gameObject3.GetComponent<TextMeshPro>();
-					textMeshPro2 = gameObject4.GetComponent<TextMeshPro>();
+					Vector3 rowAngles = earth.localEulerAngles;
+					rowAngles.x = float.Parse(dbdata[2, j]);
+					rowAngles.y = float.Parse(dbdata[3, j]);
+					rowAngles.z = float.Parse(dbdata[4, j]);
+					earth.localEulerAngles = rowAngles;
+					TextMeshPro mainText = GameObject.Find("MainText" + colour).GetComponent<TextMeshPro>();
+					TextMeshPro subText = GameObject.Find("SubText" + colour).GetComponent<TextMeshPro>();
 					fsz = float.Parse(dbdata[6, j]);
 					shb = float.Parse(dbdata[7, j]);
-					float num5 = float.Parse(dbdata[5, j]) % 360f;
-					float num6 = 0f;
-					if (num5 >= -180f && num5 <= 0f || num5 >= 180f)
+					float labelAngle = float.Parse(dbdata[5, j]) % 360f;
+					float halfWidth = 0f;
+					if (labelAngle >= -180f && labelAngle <= 0f || labelAngle >= 180f)
 					{
-						textMeshPro.SetText(nmdata[1, num3]);
-						textMeshPro2.SetText("");
-						textMeshPro.characterSpacing = shb;
-						textMeshPro.fontSize = fsz;
-						num6 = textMeshPro.GetPreferredValues().x / 2f;
+						mainText.SetText(nmdata[1, nameRow]);
+						subText.SetText("");
+						mainText.characterSpacing = shb;
+						mainText.fontSize = fsz;
+						halfWidth = mainText.GetPreferredValues().x / 2f;
 					}
 					else
 					{
-						textMeshPro2.SetText(nmdata[1, num3]);
-						textMeshPro.SetText("");
-						textMeshPro2.characterSpacing = shb;
-						textMeshPro2.fontSize = fsz;
-						num6 = textMeshPro2.GetPreferredValues().x / 2f;
+						subText.SetText(nmdata[1, nameRow]);
+						mainText.SetText("");
+						subText.characterSpacing = shb;
+						subText.fontSize = fsz;
+						halfWidth = subText.GetPreferredValues().x / 2f;
 					}
-					GameObject obj = UnityEngine.Object.Instantiate(GameObject.Find(name));
-					obj.transform.Translate(2f, 0f, 0f);
-					obj.tag = "Dekcp";
-					obj.name = "Dkgt" + j;
-					obj.transform.position = new Vector3(0f, 0f, za);
-					Vector3 localEulerAngles3 = obj.transform.localEulerAngles;
-					localEulerAngles3.x = float.Parse(dbdata[5, j]);
-					localEulerAngles3.y = -95f;
-					localEulerAngles3.z = 90f;
-					obj.transform.localEulerAngles = localEulerAngles3;
-					obj.transform.parent = transform.transform;
-					float num7 = 1.85f + num6 / 2f;
-					BoxCollider boxCollider = obj.transform.GetComponent<Collider>() as BoxCollider;
-					boxCollider.size = new Vector3(num6, 1f, 3f);
-					boxCollider.center = new Vector3(num7, 2f, 0f);
+					GameObject copy = Instantiate(GameObject.Find("Dekigoto" + colour));
+					copy.transform.Translate(2f, 0f, 0f);
+					copy.tag = "Dekcp";
+					copy.name = "Dkgt" + j;
+					copy.transform.position = new Vector3(0f, 0f, za);
+					Vector3 labelAngles = copy.transform.localEulerAngles;
+					labelAngles.x = float.Parse(dbdata[5, j]);
+					labelAngles.y = -95f;
+					labelAngles.z = 90f;
+					copy.transform.localEulerAngles = labelAngles;
+					copy.transform.parent = earth;
+					BoxCollider boxCollider = copy.GetComponent<BoxCollider>();
+					boxCollider.size = new Vector3(halfWidth, 1f, 3f);
+					boxCollider.center = new Vector3(1.85f + halfWidth / 2f, 2f, 0f);
 				}
 			}
 		}
-		Vector3 localEulerAngles4 = targetet.transform.localEulerAngles;
-		localEulerAngles4.x = x;
-		localEulerAngles4.y = y;
-		localEulerAngles4.z = z;
-		targetet.transform.localEulerAngles = localEulerAngles4;
+		targetet.transform.localEulerAngles = earthAngles;
 		bkupnen = scnen;
 		targettpt.gameObject.SetActive(value: true);
 		targetsmx.gameObject.SetActive(value: true);
@@ -286,7 +273,7 @@ public class Startmen : MonoBehaviour
 		if (scnen == DateTime.Now.Year)
 		{
 			targetsmx.gameObject.SetActive(value: false);
-			if (mdrnen < (long)DateTime.Now.Year)
+			if (mdrnen < DateTime.Now.Year)
 			{
 				targetmdnn.gameObject.SetActive(value: true);
 			}
