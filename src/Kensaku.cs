@@ -47,7 +47,7 @@ public class Kensaku : MonoBehaviour, IPointerEnterHandler,IPointerExitHandler{
 
         string text = KsDropdown.options[value].text;
 
-        int num = 0;
+        int nameRow = 0;
         string nen = "";
         string namae = "";
         int sp = text.IndexOf(' ');
@@ -63,21 +63,21 @@ public class Kensaku : MonoBehaviour, IPointerEnterHandler,IPointerExitHandler{
         {
              if(namae == Startmen.nmdata[1, i])
             {
-                num = i;
+                nameRow = i;
                 break;
             }
         }
         Startmen.nbr = 0;
-        int num2 = 0;
+        int positionRow = 0;
         for (int n = 1; n <= Startmen.bng; n++)
         {
-            if(Startmen.dbdata[0,n] == Startmen.nmdata[0, num])
+            if(Startmen.dbdata[0,n] == Startmen.nmdata[0, nameRow])
             {
-                num2 = n;
+                positionRow = n;
                 break;
             }
         }
-        if(num == 0)
+        if(nameRow == 0)
         {
             SpText.text = " 名前データベースに" + text + "のデータなし\r\n";
             SpText.text += "「名前データベース」を起動し、データを入力。\r\n";
@@ -86,8 +86,8 @@ public class Kensaku : MonoBehaviour, IPointerEnterHandler,IPointerExitHandler{
         }
         else
         {
-            string start = Startmen.nmdata[2, num];
-            string end = Startmen.nmdata[3, num];
+            string start = Startmen.nmdata[2, nameRow];
+            string end = Startmen.nmdata[3, nameRow];
             var pos = Startmen.targetjob.transform.localPosition;
             pos.y = -287;
 
@@ -109,8 +109,7 @@ public class Kensaku : MonoBehaviour, IPointerEnterHandler,IPointerExitHandler{
             else
             {
                 // Negative years get a BC prefix, e.g. -500 shows as "BC500".
-                string nen2 = ns.ToString().Replace("-", "BC");
-                NenText.text = nen2.ToString();
+                NenText.text = ns.ToString().Replace("-", "BC");
 
             }
             // For 1600, x = -800 - 300 = -1100; for -500, x = 250 - 300 = -50.
@@ -119,7 +118,7 @@ public class Kensaku : MonoBehaviour, IPointerEnterHandler,IPointerExitHandler{
             Startmen.targetjob.transform.localPosition = pos;
             Startmen.targetcjob.transform.localPosition = pos;
             Startmen.Hyojinm();
-            GUIUtility.systemCopyBuffer = Startmen.nmdata[0, num];
+            GUIUtility.systemCopyBuffer = Startmen.nmdata[0, nameRow];
             // An end of "now" prints as a blank, giving "(1950～ )".
             if (end == "now")
             {
@@ -128,28 +127,28 @@ public class Kensaku : MonoBehaviour, IPointerEnterHandler,IPointerExitHandler{
             // When start equals end, only one year is shown.
             if (start != end)
             {
-                SpText.text = Startmen.nmdata[1, num] + " (" + start + "～" + end + ")\r\n";
+                SpText.text = Startmen.nmdata[1, nameRow] + " (" + start + "～" + end + ")\r\n";
             }
             else
             {
-                SpText.text = Startmen.nmdata[1, num] +" (" + start + ")\r\n";
+                SpText.text = Startmen.nmdata[1, nameRow] +" (" + start + ")\r\n";
             }
 
             // Note columns 5 to 13; "-" and empty cells are skipped.
             for (int j = 5; j <= 13; j++)
             {
-                if (Startmen.nmdata[j, num] != "-" && Startmen.nmdata[j, num] != "")
+                if (Startmen.nmdata[j, nameRow] != "-" && Startmen.nmdata[j, nameRow] != "")
                 {
-                    SpText.text +="・" + Startmen.nmdata[j, num] + "\r\n";
+                    SpText.text +="・" + Startmen.nmdata[j, nameRow] + "\r\n";
                 }
             }
 
 
             var cr = Startmen.targetet.transform.localEulerAngles;
             // Globe rotation comes from columns 2 to 4 of the matching dbdata row.
-            cr.x = float.Parse(Startmen.dbdata[2, num2]);
-            cr.y = float.Parse(Startmen.dbdata[3, num2]);
-            cr.z = float.Parse(Startmen.dbdata[4, num2]);
+            cr.x = float.Parse(Startmen.dbdata[2, positionRow]);
+            cr.y = float.Parse(Startmen.dbdata[3, positionRow]);
+            cr.z = float.Parse(Startmen.dbdata[4, positionRow]);
             Startmen.targetet.transform.localEulerAngles = cr;
             Startmen.targetc.transform.position =  new Vector3(0,0,-160);
         }

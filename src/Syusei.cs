@@ -76,7 +76,7 @@ public class Syusei : MonoBehaviour, IPointerExitHandler, IEventSystemHandler, I
 		{
 			position.z = -200f;
 		}
-		Startmen.targetc.transform.position = new Vector3(position.x, position.y, position.z);
+		Startmen.targetc.transform.position = position;
 		Startmen.targetpn.gameObject.SetActive(value: true);
 		Startmen.targetarr.gameObject.SetActive(value: false);
 		Startmen.targetarr2.gameObject.SetActive(value: true);
@@ -86,27 +86,25 @@ public class Syusei : MonoBehaviour, IPointerExitHandler, IEventSystemHandler, I
 		Startmen.nametxt = Startmen.nmdata[1, Startmen.bybk[Startmen.nbr]];
 		Startmen.bkifname = Startmen.nmdata[1, Startmen.bybk[Startmen.nbr]];
 		Startmen.jnr = Startmen.dbdata[1, Startmen.nbr];
-		Vector3 localEulerAngles = Startmen.targetet.transform.localEulerAngles;
-		localEulerAngles.x = float.Parse(Startmen.dbdata[2, Startmen.nbr]);
-		localEulerAngles.y = float.Parse(Startmen.dbdata[3, Startmen.nbr]);
-		localEulerAngles.z = float.Parse(Startmen.dbdata[4, Startmen.nbr]);
-		Startmen.targetet.transform.localEulerAngles = localEulerAngles;
+		Vector3 globeAngles = Startmen.targetet.transform.localEulerAngles;
+		globeAngles.x = float.Parse(Startmen.dbdata[2, Startmen.nbr]);
+		globeAngles.y = float.Parse(Startmen.dbdata[3, Startmen.nbr]);
+		globeAngles.z = float.Parse(Startmen.dbdata[4, Startmen.nbr]);
+		Startmen.targetet.transform.localEulerAngles = globeAngles;
 		Startmen.kakudo = float.Parse(Startmen.dbdata[5, Startmen.nbr]);
 		Startmen.fsz = float.Parse(Startmen.dbdata[6, Startmen.nbr]);
 		Startmen.shb = float.Parse(Startmen.dbdata[7, Startmen.nbr]);
-		GameObject gameObject = GameObject.Find("Dekigoto" + Startmen.jnr);
-		gameObject.transform.position = new Vector3(0f, 0f, Startmen.za);
-		Vector3 localEulerAngles2 = gameObject.transform.localEulerAngles;
-		localEulerAngles2.x = Startmen.kakudo;
-		localEulerAngles2.y = -90f;
-		localEulerAngles2.z = 90f;
-		gameObject.transform.localEulerAngles = localEulerAngles2;
-		GameObject gameObject2 = GameObject.Find("MainText" + Startmen.jnr);
-		GameObject gameObject3 = GameObject.Find("SubText" + Startmen.jnr);
-		Name0 = gameObject2.GetComponent<TextMeshPro>();
-		Name1 = gameObject3.GetComponent<TextMeshPro>();
-		float num = Startmen.kakudo % 360f;
-		if (num >= -180f && num <= 0f || num >= 180f)
+		GameObject template = GameObject.Find("Dekigoto" + Startmen.jnr);
+		template.transform.position = new Vector3(0f, 0f, Startmen.za);
+		Vector3 templateAngles = template.transform.localEulerAngles;
+		templateAngles.x = Startmen.kakudo;
+		templateAngles.y = -90f;
+		templateAngles.z = 90f;
+		template.transform.localEulerAngles = templateAngles;
+		Name0 = GameObject.Find("MainText" + Startmen.jnr).GetComponent<TextMeshPro>();
+		Name1 = GameObject.Find("SubText" + Startmen.jnr).GetComponent<TextMeshPro>();
+		float labelAngle = Startmen.kakudo % 360f;
+		if (labelAngle >= -180f && labelAngle <= 0f || labelAngle >= 180f)
 		{
 			Startmen.hjdt = 0;
 			Name0.SetText(Startmen.bkifname);
@@ -133,10 +131,10 @@ public class Syusei : MonoBehaviour, IPointerExitHandler, IEventSystemHandler, I
 		{
 			Startmen.targetstp.transform.localPosition = new Vector3(-135f, -136f, 0f);
 		}
-		GameObject[] array = GameObject.FindGameObjectsWithTag("Bton");
-		for (int i = 0; i < array.Length; i++)
+		GameObject[] buttons = GameObject.FindGameObjectsWithTag("Bton");
+		for (int i = 0; i < buttons.Length; i++)
 		{
-			array[i].SetActive(value: false);
+			buttons[i].SetActive(value: false);
 		}
 		inputFields.text = Startmen.dbdata[8, Startmen.nbr];
 		inputFielde.text = Startmen.dbdata[9, Startmen.nbr];

@@ -35,19 +35,19 @@ public class Tkninp : MonoBehaviour, IPointerExitHandler, IEventSystemHandler, I
 
 	public void OnEndEdit()
 	{
-		string[] array = new string[1001];
+		string[] namearr = new string[1001];
 		for (int i = 0; i <= 1000; i++)
 		{
-			array[i] = "?";
+			namearr[i] = "?";
 		}
 		for (int j = 1; j <= Startmen.nmdtsu; j++)
 		{
-			array[j] = "X " + Startmen.nmdata[1, j] + " (" + Startmen.hjmnen[j] + ")";
+			namearr[j] = "X " + Startmen.nmdata[1, j] + " (" + Startmen.hjmnen[j] + ")";
 			for (int k = 1; k <= Startmen.bng; k++)
 			{
 				if (Startmen.dbdata[0, k] == Startmen.nmdata[0, j])
 				{
-					array[j] = "O " + Startmen.nmdata[1, j] + " (" + Startmen.hjmnen[j] + ")";
+					namearr[j] = "O " + Startmen.nmdata[1, j] + " (" + Startmen.hjmnen[j] + ")";
 					break;
 				}
 			}
@@ -56,29 +56,29 @@ public class Tkninp : MonoBehaviour, IPointerExitHandler, IEventSystemHandler, I
 		{
 			for (int l = 1; l <= 1000; l++)
 			{
-				if (!array[l].Contains(inputFieldtk.text))
+				if (!namearr[l].Contains(inputFieldtk.text))
 				{
-					array[l] = "?";
+					namearr[l] = "?";
 				}
 			}
 		}
-		Array.Sort(array);
+		Array.Sort(namearr);
 		NcDropdown.ClearOptions();
 		NcDropdown.options.Add(new Dropdown.OptionData
 		{
 			text = "名前選択"
 		});
-		int num = 0;
+		int shown = 0;
 		for (int m = 0; m <= 1000; m++)
 		{
-			if (array[m] != "?")
+			if (namearr[m] != "?")
 			{
 				NcDropdown.options.Add(new Dropdown.OptionData
 				{
-					text = array[m]
+					text = namearr[m]
 				});
-				num++;
-				if (num > Startmen.nmdtsu)
+				shown++;
+				if (shown > Startmen.nmdtsu)
 				{
 					break;
 				}
