@@ -18,9 +18,9 @@ public class CJidaimv : MonoBehaviour,
 	private void Update()
 	{
 		if (inpon == 1) { return; }
-		var gotestcanvas = targetcjob.transform.localPosition;
-		gotestcanvas.y = -288;
-		targetcjob.transform.localPosition = gotestcanvas;
+		var barPos = targetcjob.transform.localPosition;
+		barPos.y = -288;
+		targetcjob.transform.localPosition = barPos;
 	}
 
 	//オブジェクトをドラッグした瞬間に一度だけ処理する

@@ -49,9 +49,9 @@ public class CJobiiti : MonoBehaviour,
 		{
 			if (Input.GetMouseButtonDown(1))
 			{
-				var gotestcanvasf = targetcjob.transform.localPosition;
+				var barPos = targetcjob.transform.localPosition;
 				targetjob.gameObject.SetActive(true);   //   
-				targetjob.transform.localPosition = gotestcanvasf;
+				targetjob.transform.localPosition = barPos;
 				targetcjob.gameObject.SetActive(false);
 				buttonText.text = "中国";
 			}
@@ -134,8 +134,7 @@ public class CJobiiti : MonoBehaviour,
 		}
 		else
 		{
-			var enst = mdrsc.ToString().Replace("-", "BC");
-			NenText.text = enst.ToString();
+			NenText.text = mdrsc.ToString().Replace("-", "BC");
 		}
 
 

@@ -156,12 +156,12 @@ public class Canc2 : MonoBehaviour, IPointerEnterHandler, IEventSystemHandler, I
             {
                 // The prefix is removed only after sorting, so the list keeps its category order
                 // but shows bare names.
-                string wio1 = narabe[woi].Replace("km0", "")
+                string shown = narabe[woi].Replace("km0", "")
                             .Replace("km1", "")
                             .Replace("km2", "")
                             .Replace("km3", "")
                             .Replace("km4", "");  //番号付きの表記を番号無しの順番通りに変更
-                KsDropdown.options.Add(new Dropdown.OptionData() { text = wio1 });
+                KsDropdown.options.Add(new Dropdown.OptionData() { text = shown });
             }
         }
         KsDropdown.RefreshShownValue();

@@ -9,10 +9,10 @@ public class Distance :MonoBehaviour
 		// オブジェクト間の距離を取得
 		float distance = Vector3.Distance(targetc.transform.position, this.transform.position);
 		Vector3 apo = targetc.transform.position;
-		float test3 = distance + apo.z;
+		float beyondCentre = distance + apo.z;
 		// しきい値より遠い場合は透明にする
 		Color col = GetComponent<Renderer>().material.color;
-		if (test3 >= 0)
+		if (beyondCentre >= 0)
 		{
 			col.a = 0;
 		}

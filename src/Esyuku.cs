@@ -11,16 +11,16 @@ public class Esyuku : MonoBehaviour
 	//ボタンをクリックしたときの処理
 	public void ClickTest()
 	{
-		var zztest = targetc.transform.position;
-		if (zztest.z != -360)
+		var camPos = targetc.transform.position;
+		if (camPos.z != -360)
         {
-			bkpos = zztest.z;
-			zztest.z = -360;
+			bkpos = camPos.z;
+			camPos.z = -360;
 		}
         else
         {
-			zztest.z = bkpos;
+			camPos.z = bkpos;
         }
-		targetc.transform.position = new Vector3(0, 0, zztest.z); //esuku 
+		targetc.transform.position = new Vector3(0, 0, camPos.z); //esuku 
 	}
 }

@@ -42,7 +42,7 @@ public class Jobiiti: MonoBehaviour, IPointerEnterHandler , IPointerExitHandler
     {
         if (Startmen.inpon == 1) return;
 
-        Vector3 inichi, kityou;
+        Vector3 inichi;
         float kgnz;
         long ngs;
 
@@ -75,13 +75,13 @@ public class Jobiiti: MonoBehaviour, IPointerEnterHandler , IPointerExitHandler
         {
             if(Input.mousePosition.x == ckiti)
             {
-                float fnnn = 800.0f / Screen.width;
+                float hbi = 800.0f / Screen.width;
 
-                if (Screen.width > 1100) fnnn = 0.72f;
+                if (Screen.width > 1100) hbi = 0.72f;
 
-                float hutsii = fnnn * (Screen.width / 2 - ckiti);
+                float hsiti = hbi * (Screen.width / 2 - ckiti);
 
-                inichi.x += hutsii;
+                inichi.x += hsiti;
 
                 Startmen.targetjob.transform.localPosition = inichi;
             }
@@ -123,8 +123,7 @@ public class Jobiiti: MonoBehaviour, IPointerEnterHandler , IPointerExitHandler
         }
         else
         {
-            string ret = ngs.ToString().Replace("-", "BC");
-            NenText.text = (ret).ToString();
+            NenText.text = ngs.ToString().Replace("-", "BC");
         }
 
         TopText.text = NenText.text + "年";

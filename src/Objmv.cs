@@ -42,12 +42,6 @@ public class Objmv : MonoBehaviour
             Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
             Vector3 curPostion = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
             transform.position = curPostion;
-            // X軸の位置を変更
-            Vector3 newPosition = transform.position;
-            newPosition.x = transform.position.x;
-            newPosition.y = transform.position.y;
-            // 新しいポジションを適用
-            transform.position = newPosition;
         }
     }
 }

@@ -117,8 +117,8 @@ public class Read : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
             {
                 if (narabe[i] != "?")
                 {
-                    string test = narabe[i].Replace("km0", "").Replace("km1", "").Replace("km2", "").Replace("km3", "").Replace("km4", "");
-                    KsDropdown.options.Add(new Dropdown.OptionData() { text = test });
+                    string shown = narabe[i].Replace("km0", "").Replace("km1", "").Replace("km2", "").Replace("km3", "").Replace("km4", "");
+                    KsDropdown.options.Add(new Dropdown.OptionData() { text = shown });
                 }
             }
             KsDropdown.RefreshShownValue();
@@ -152,8 +152,7 @@ public class Read : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
             NcDropdown.RefreshShownValue();
             NcDropdown.value = 0;
             Startmen.scnen = System.DateTime.Now.Year;
-            long sgkbk = Startmen.scnen;
-            NenText.text = sgkbk.ToString();
+            NenText.text = Startmen.scnen.ToString();
             TopText.text = NenText.text + "年";
             Vector3 pos = Startmen.targetjob.transform.localPosition;
             pos.x = -1L * Startmen.scnen * 0.5f - 300f;

@@ -29,7 +29,7 @@ public class Susummax : MonoBehaviour
 			NenText.text = Startmen.scnen.ToString();
 			TopText.text = NenText.text + "年";
 			Vector3 localPosition = Startmen.targetjob.transform.localPosition;
-			localPosition.x = (float)(-Startmen.scnen) * 0.5f - 300f;
+			localPosition.x = -Startmen.scnen * 0.5f - 300f;
 			Startmen.targetjob.transform.localPosition = localPosition;
 			Startmen.targetcjob.transform.localPosition = localPosition;
 			StmText.text = "";

@@ -54,8 +54,7 @@ public class Susumu1 : MonoBehaviour
         else
         {
             // Negative years show as BC, e.g. -300 becomes "BC300".
-            string n=xpl.ToString().Replace("-", "BC");
-            NenText.text =n.ToString();
+            NenText.text = xpl.ToString().Replace("-", "BC");
 
         }
         // Half a unit per year, offset by -300: year 1000 gives x = -500 - 300 = -800.

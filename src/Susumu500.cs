@@ -77,8 +77,7 @@ public class Susumu500 : MonoBehaviour
 
        else
        {
-           string tempp = nenn.ToString().Replace("-", "BC");
-           NenText.text = tempp.ToString();
+           NenText.text = nenn.ToString().Replace("-", "BC");
          }
 
         // Year -500 gives x = 250 - 300 = -50.
