@@ -6,7 +6,7 @@ using System.IO.Ports;
 using System.IO;
 using Ookii.Dialogs;
 
-public class Canc2 : MonoBehaviour, IPointerEnterHandler, IEventSystemHandler, IPointerExitHandler
+public class Canc2 : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
 {
     public Text StmText;
     public Text SpText;

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
-public class Syusei : MonoBehaviour, IPointerExitHandler, IEventSystemHandler, IPointerEnterHandler
+public class Syusei : MonoBehaviour, IPointerExitHandler, IPointerEnterHandler
 {
 	public Text StmText;
 

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
-public class Tkninp : MonoBehaviour, IPointerExitHandler, IEventSystemHandler, IPointerEnterHandler, IPointerClickHandler
+public class Tkninp : MonoBehaviour, IPointerExitHandler, IPointerEnterHandler, IPointerClickHandler
 {
 	public Text SpText;
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 
-public class Tshyoji : MonoBehaviour, IPointerEnterHandler, IEventSystemHandler
+public class Tshyoji : MonoBehaviour, IPointerEnterHandler
 {
 	private void Start()
 	{
