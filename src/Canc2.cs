@@ -122,41 +122,41 @@ public class Canc2 : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
             }
         }
 
-        for (int npl = 0; npl < 1000; npl++)
+        for (int i = 0; i < 1000; i++)
         {
-            narabe[npl] = "?";
+            narabe[i] = "?";
         }
         // sct 0 keeps every entry, 1 keeps category 0, 2 keeps category 1, and 3 keeps categories
         // 2 to 4.
-        for (int ois = 1; ois <= Startmen.bng; ois++)
+        for (int i = 1; i <= Startmen.bng; i++)
         {
             if (Startmen.sct == 0)
             {
-                narabe[ois] = Read.srname[ois];
+                narabe[i] = Read.srname[i];
             }
-            if (Startmen.sct == 1 && Read.srname[ois].Contains("km0"))
+            if (Startmen.sct == 1 && Read.srname[i].Contains("km0"))
             {
-                narabe[ois] = Read.srname[ois];
+                narabe[i] = Read.srname[i];
             }
-            if (Startmen.sct == 2 && Read.srname[ois].Contains("km1"))
+            if (Startmen.sct == 2 && Read.srname[i].Contains("km1"))
             {
-                narabe[ois] = Read.srname[ois];
+                narabe[i] = Read.srname[i];
             }
-            if (Startmen.sct == 3 && (Read.srname[ois].Contains("km2") || Read.srname[ois].Contains("km3") || Read.srname[ois].Contains("km4")))
+            if (Startmen.sct == 3 && (Read.srname[i].Contains("km2") || Read.srname[i].Contains("km3") || Read.srname[i].Contains("km4")))
             {
-                narabe[ois] = Read.srname[ois];
+                narabe[i] = Read.srname[i];
             }
         }
         Array.Sort(narabe);
         KsDropdown.ClearOptions();
         KsDropdown.options.Add(new Dropdown.OptionData() { text = "名前検索" });
-        for (int woi = 0; woi < 1000; woi++)
+        for (int i = 0; i < 1000; i++)
         {
-            if (narabe[woi] != "?")
+            if (narabe[i] != "?")
             {
                 // The prefix is removed only after sorting, so the list keeps its category order
                 // but shows bare names.
-                string shown = narabe[woi].Replace("km0", "")
+                string shown = narabe[i].Replace("km0", "")
                             .Replace("km1", "")
                             .Replace("km2", "")
                             .Replace("km3", "")
@@ -169,20 +169,20 @@ public class Canc2 : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
         KsDropdown.value = 0;
 
         string[] narabew = new string[1001];
-        for (int woi = 0; woi <= 1000; woi++)
+        for (int i = 0; i <= 1000; i++)
         {
-            narabew[woi] = "?";
+            narabew[i] = "?";
         }
         // A name gets "O" while any remaining marker row still uses it and "X" otherwise, so
         // deleting a name's only marker flips it to "X".
-        for (int woi = 1; woi <= Startmen.nmdtsu; woi++)
+        for (int i = 1; i <= Startmen.nmdtsu; i++)
         {
-            narabew[woi] = "X" + " " + Startmen.nmdata[1, woi] + " (" + Startmen.hjmnen[woi] + ")";
+            narabew[i] = "X" + " " + Startmen.nmdata[1, i] + " (" + Startmen.hjmnen[i] + ")";
             for (int l = 1; l <= Startmen.bng; l++)
             {
-                if (Startmen.dbdata[0, l] == Startmen.nmdata[0, woi])
+                if (Startmen.dbdata[0, l] == Startmen.nmdata[0, i])
                 {
-                    narabew[woi] = "O" + " " + Startmen.nmdata[1, woi] + " (" + Startmen.hjmnen[woi] + ")";
+                    narabew[i] = "O" + " " + Startmen.nmdata[1, i] + " (" + Startmen.hjmnen[i] + ")";
                     break;
                 }
             }
@@ -191,11 +191,11 @@ public class Canc2 : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
 
         NcDropdown.ClearOptions();
         NcDropdown.options.Add(new Dropdown.OptionData() { text = "名前選択" });
-        for (int woi = 0; woi < 1000; woi++)
+        for (int i = 0; i < 1000; i++)
         {
-            if (narabew[woi] != "?")
+            if (narabew[i] != "?")
             {
-                NcDropdown.options.Add(new Dropdown.OptionData() { text = narabew[woi] });
+                NcDropdown.options.Add(new Dropdown.OptionData() { text = narabew[i] });
             }
         }
         NcDropdown.RefreshShownValue();
