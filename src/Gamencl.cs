@@ -51,7 +51,7 @@ public class Gamencl : MonoBehaviour
             return;
         }
 
-        // On mouse-up, the flags of whichever job panel is active decide whether movement is
+        // On mouse-up, the flags of whichever time bar is shown decide whether movement is
         // re-enabled. Returning here skips the click handling below for that frame.
         if (Input.GetMouseButtonUp(0))
         {
@@ -89,10 +89,10 @@ public class Gamencl : MonoBehaviour
                 SpText.text = "";
 
                 Startmen.targetet.transform.position = new Vector3(0f, 0f, 0f);
-                GameObject[] leafs = GameObject.FindGameObjectsWithTag("Bton");
-                foreach (GameObject leaf in leafs)
+                GameObject[] buttons = GameObject.FindGameObjectsWithTag("Bton");
+                foreach (GameObject button in buttons)
                 {
-                    leaf.SetActive(false);
+                    button.SetActive(false);
                 }
             }
         }
